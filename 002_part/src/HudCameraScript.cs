@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the HUD camera; DriveScript looks it up on "Hud Camera".
+/// </summary>
+public class HudCameraScript : MonoBehaviour {
+}
