@@ -44,8 +44,7 @@ public class DestinationColiderScript : MonoBehaviour
               // The banner is shown only when the stored remove-ads preference is 0, which is also
               // its value when the key was never set.
               if (PlayerPrefs.GetInt(MoPubAds._RemoveAdPrefs) == 0) { MoPubAds.showBanner(); }
-              // Each completion adds one to the stored "rate" counter; level 5 leaves it
-              // unchanged.
+              // Each completion adds one to the stored "rate" counter.
               PlayerPrefs.SetInt("rate", PlayerPrefs.GetInt("rate") + 1);
               Application.LoadLevel("LevelComplete");
           }
@@ -58,6 +57,7 @@ public class DestinationColiderScript : MonoBehaviour
           else if (LevelNo == 5)
           {
               if (PlayerPrefs.GetInt(MoPubAds._RemoveAdPrefs) == 0) { MoPubAds.showBanner(); }
+              PlayerPrefs.SetInt("rate", PlayerPrefs.GetInt("rate") + 1);
               Application.LoadLevel("LevelComplete");
           }
           else if (LevelNo == 6)

@@ -66,9 +66,17 @@ public class GameController : MonoBehaviour
 	}
 
 	public void GameFail(){
+		PlayerPrefs.SetInt ( "rate" , 0);
+		Application.LoadLevel ("LevelFail");
 	}
 
 	public void LevelComplete(){
+		if(PlayerPrefs.GetInt( MoPubAds._RemoveAdPrefs) == 0)
+		{
+			MoPubAds.showBanner();
+		}
+		PlayerPrefs.SetInt("rate",(PlayerPrefs.GetInt("rate"))+1);
+		Application.LoadLevel("LevelComplete");
 	}
 
 	/// <summary>
@@ -542,6 +550,7 @@ public class GameController : MonoBehaviour
 				IsObjective1Acheived=true;
 				ZombieKilled=0;
 				DeadCount.TotalDead=0;
+				DestinationClear=false;
 				Levels[6].gameObject.transform.GetChild(0).gameObject.SetActive(true);
 				}
 				else if(ZombieKilled >2 && DestinationClear){

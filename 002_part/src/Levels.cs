@@ -346,7 +346,8 @@ public Camera HUDCamera;
                 // Shows the loading panel and hides Back before the load is requested.
                 LoadingScreen();
 	            // Loads by build index Level+1, so level n's scene must sit at index n+1. Level 3
-	            // loads index 4.
+	            // loads index 4. GameController plays the level stored as "LevelNo".
+	            PlayerPrefs.SetInt("LevelNo", Constants.Level);
 	            Application.LoadLevel(Constants.Level+1);
 				}				
 								
