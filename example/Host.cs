@@ -20,6 +20,7 @@ public static class Host
     public static void Start(string scene)
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Engine.Quitting = false;
         if (Engine.BuildList.Count == 0)
         {
             Engine.BuildList.AddRange(Scenes.BuildList);

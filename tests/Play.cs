@@ -22,16 +22,36 @@ public abstract class Play
         Console.SetOut(output);
     }
 
+    protected string Capture(Action action)
+    {
+        var start = output.GetStringBuilder().Length;
+        action();
+        return output.ToString()[start..];
+    }
+
     /// <summary>
     /// Runs host commands and returns what they printed.
     /// </summary>
-    protected string Run(params string[] commands)
+    protected string Run(params string[] commands) => Capture(() => Array.ForEach(commands, Host.Execute));
+
+    protected string Start(string scene) => Capture(() => Host.Start(scene));
+
+    /// <summary>
+    /// Drives the bus onto a place or an object, then runs two frames.
+    /// </summary>
+    protected string MoveBus(float x, float y, float z) => Run($"move Bus {x} {y} {z}", "frames 2");
+
+    protected string MoveBus(string onto)
     {
-        var start = output.GetStringBuilder().Length;
-        foreach (var command in commands)
-            Host.Execute(command);
-        return output.ToString()[start..];
+        var p = Find(onto).transform.position;
+        return MoveBus(p.x, p.y, p.z);
     }
+
+    /// <summary>
+    /// Runs over the first zombies still standing, one after another.
+    /// </summary>
+    protected string RunOver(int count) =>
+        string.Concat(Enumerable.Range(0, count).Select(_ => MoveBus(Engine.Objects.First(o => o.name.StartsWith("Zombie") && o.activeInHierarchy).name)));
 
     protected static GameObject Find(string name) => Engine.Objects.First(o => o.name == name);
 
@@ -40,9 +60,9 @@ public abstract class Play
     /// <summary>
     /// Starts the gameplay scene on level n, as LevelSelection leaves it.
     /// </summary>
-    protected static void Level(int n)
+    protected string Level(int n)
     {
         PlayerPrefs.SetInt("LevelNo", n);
-        Host.Start("Zombies Bus Attack");
+        return Start("Zombies Bus Attack");
     }
 }

@@ -126,7 +126,7 @@ namespace UnityEngine
         public static readonly List<string> BuildList = new List<string>();
         public static Action<string> BuildScene;
         public static string Scene { get; private set; }
-        public static bool Quitting { get; internal set; }
+        public static bool Quitting { get; set; }
         internal static string pending;
         internal static double now;
         internal static readonly List<GameObject> objects = new List<GameObject>();
