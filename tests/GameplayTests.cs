@@ -45,7 +45,7 @@ public class GameplayTests : Play
             Level(n);
             RunOver(1);
             Assert.Equal("1", Get<Text>("DeadCount").text);
-            Assert.True(Get<ZombiesDie>("Zombie0").zombiesDie);
+            Assert.True(Get<ZombiesDie>("Zombie0").zombiesDie && !Find("Zombie0").activeSelf);
             MoveBus(0, 0, 0);
             MoveBus("Zombie0");
             Assert.Equal(1, DeadCount.TotalDead);
