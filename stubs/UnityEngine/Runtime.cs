@@ -171,7 +171,8 @@ namespace UnityEngine
                 BuildScene(Scene);
             }
             now += Time.deltaTime;
-            for (var fresh = Scripts().Where(s => !s.started).ToList(); fresh.Count > 0; fresh = Scripts().Where(s => !s.started).ToList())
+            List<MonoBehaviour> Unstarted() => Scripts().Where(s => !s.started).ToList();
+            for (var fresh = Unstarted(); fresh.Count > 0; fresh = Unstarted())
                 foreach (var script in fresh)
                 {
                     script.started = true;
