@@ -12,7 +12,7 @@ public class MenuTests : Play
     public void MainMenuSwitchesSoundAndOpensItsPopups()
     {
         PlayerPrefs.SetInt("SoundEnabled", 1);
-        Host.Start("MainMenu");
+        Start("MainMenu");
         var music = Get<AudioSource>("MainMenu");
         Assert.True(Find("SoundOffIcon").activeSelf && !Find("SoundOnIcon").activeSelf && !music.isPlaying);
         Run("press MainMenu SoundOff");
@@ -39,7 +39,7 @@ public class MenuTests : Play
     [Fact]
     public void OpenRatingPopupBlocksTheOtherButtonsAndEscape()
     {
-        Host.Start("MainMenu");
+        Start("MainMenu");
         Run("press MainMenu RateUs");
         var output = Run("press MainMenu Next", "press MainMenu MoreApps", "press MainMenu SoundOn", "key Escape", "frames 1");
         Assert.DoesNotContain("load", output);
