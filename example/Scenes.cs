@@ -93,6 +93,7 @@ public static class Scenes
         levels.LevelsArray = Enumerable.Range(1, 10).Select(i => Make("LevelInfo" + i)).ToArray();
         levels.backButton = Box(Make("Back", x: -4, y: -3, tag: "Back"), 2, 1, 1);
         levels.nextButton = Box(Make("Next", x: 4, y: -3, tag: "Next"), 2, 1, 1);
+        Box(Make("VideoButton", y: -3, tag: "videobutton"), 2, 1, 1);
     }
 
     /// <summary>

@@ -122,6 +122,11 @@ public class MenuTests : Play
         Run("click Tile7", "frames 1");
         Assert.Equal((7, 20, 8), (Constants.Level, Constants.noOfZombies, PlayerPrefs.GetInt("score")));
         Assert.Equal(new[] { "LevelInfo7", "Next" }, Engine.Objects.Where(o => o.activeSelf && (o.name.StartsWith("LevelInfo") || o.name == "Next")).Select(o => o.name));
+        var video = Run("click VideoButton", "frames 2");
+        Assert.Contains("Video button pressed", video);
+        Assert.DoesNotContain("load", video);
+        Assert.False(Find("Next").activeSelf);
+        Run("click Tile7", "frames 1");
         Assert.Contains("load Zombies Bus Attack", Run("click Next", "frames 1"));
         Assert.True(Find("Loading").activeSelf);
         Assert.False(Find("Back").activeSelf);
