@@ -185,10 +185,10 @@ public class GameplayTests : Play
         Assert.All(new[] { "WheelFL", "WheelFR" }, w => Assert.Equal(25, Get<WheelCollider>(w).steerAngle));
         Assert.Equal(Quaternion.Euler(0, 25, 0), Find("WheelFRMesh").transform.localRotation);
         Run("hold space", "frames 2");
-        Assert.Equal((50f, 100f), (Get<WheelCollider>("WheelFL").brakeTorque, Get<WheelCollider>("WheelRR").brakeTorque));
+        Assert.Equal((50f, 100f, 0f), (Get<WheelCollider>("WheelFL").brakeTorque, Get<WheelCollider>("WheelRR").brakeTorque, Get<WheelCollider>("WheelRR").motorTorque));
         Assert.Equal(new Vector3(0, -0.5f, 1), Find("Bus").rigidbody.centerOfMass);
         Run("release space", "frames 2");
-        Assert.Equal((0f, 0f), (Get<WheelCollider>("WheelFL").brakeTorque, Get<WheelCollider>("WheelRR").brakeTorque));
+        Assert.Equal((0f, 0f, 100f), (Get<WheelCollider>("WheelFL").brakeTorque, Get<WheelCollider>("WheelRR").brakeTorque, Get<WheelCollider>("WheelRR").motorTorque));
         Assert.Equal(new Vector3(0, -0.5f, 0), Find("Bus").rigidbody.centerOfMass);
     }
 

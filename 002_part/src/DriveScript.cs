@@ -110,6 +110,10 @@ public class DriveScript : MonoBehaviour {
     public Vector3 centerOfMass_;
     public Vector3 centerOfMass_brake;
     Vector3 CenterOfMass;
+    /// <summary>
+    /// How far the front visible wheels have rolled, in degrees.
+    /// </summary>
+    float frontWheelRoll;
 
 	// Use this for initialization
 	void Start () {
@@ -169,8 +173,8 @@ public class DriveScript : MonoBehaviour {
         }
         
 		
-	// This branch never sets motorTorque, so the power wheels keep the last torque set before
-	// braking.
+	// Braking also takes the motor torque off the power wheels, so the engine does not drive
+	// against the brake.
 	if(brake>0 )
 	    {
             CenterOfMass = centerOfMass_brake;
@@ -190,7 +194,7 @@ public class DriveScript : MonoBehaviour {
                 WheelCollider myWheelCollider =(WheelCollider) powerWheels[i].transform.gameObject.GetComponent("WheelCollider");
                
                 myWheelCollider.brakeTorque=brake;
-                
+                myWheelCollider.motorTorque=0;
             } 
 			
 		
@@ -229,13 +233,12 @@ public class DriveScript : MonoBehaviour {
 		 // Reads wheels[1], so wheels needs at least two entries. rpm times 6 is degrees per
 		 // second: 60 rpm spins a wheel 360 degrees a second.
 		 busSpeed=GetCollider(1).rpm;
-		  getVisibleWheel(0).transform.Rotate(busSpeed*6*Time.deltaTime,0,0);
-		getVisibleWheel(1).transform.Rotate(busSpeed*6*Time.deltaTime,0,0);
+		  frontWheelRoll+=busSpeed*6*Time.deltaTime;
 		   
-		 // Visible wheels 0 and 1 show the steer angle; the loop below only rolls indices 2 and
-		 // up.
-		 getVisibleWheel(0).transform.localRotation=Quaternion.Euler(0F,  steer, 0);
-		 getVisibleWheel(1).transform.localRotation=Quaternion.Euler(0F,  steer, 0);
+		 // Visible wheels 0 and 1 show their roll and the steer angle; the loop below only rolls
+		 // indices 2 and up.
+		 getVisibleWheel(0).transform.localRotation=Quaternion.Euler(frontWheelRoll,  steer, 0);
+		 getVisibleWheel(1).transform.localRotation=Quaternion.Euler(frontWheelRoll,  steer, 0);
 		  for (int i=2; i<visibleWheels.Length; i++)
 		   {
 			   getVisibleWheel(i).transform.Rotate(busSpeed*6*Time.deltaTime,0,0);

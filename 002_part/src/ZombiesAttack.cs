@@ -164,12 +164,12 @@ public class ZombiesAttack : MonoBehaviour {
 				// second.
 				InvokeRepeating("decreaseHealth",2,1.0f);
 			}
+		}
 
-			if(box != null && gameObject.GetComponent<ZombiesDie>().zombiesDie){
+		if(box != null && gameObject.GetComponent<ZombiesDie>().zombiesDie){
 
-				box.GetComponent<BoxCollider>().enabled = true;
+			box.GetComponent<BoxCollider>().enabled = true;
 
-			}
 		}
 
 
