@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class UI_LevelManager : MonoBehaviour {      
 	 
-	private int temp;
+	private int levelIndex;
 
 	public GameObject lockedDialog;
 
@@ -56,12 +56,12 @@ public class UI_LevelManager : MonoBehaviour {
 
 			PlayerPrefs.SetInt ("LevelNo" , PlayerPrefs.GetInt("LevelNo") +1 );
 
-			temp = PlayerPrefs.GetInt("LevelNo") - 1 ;
+			levelIndex = PlayerPrefs.GetInt("LevelNo") - 1 ;
 
-			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[temp];
+			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[levelIndex];
 
 
-			LevelNo_Image_Display.GetComponent<Image>().sprite = LevelNoImages[temp];
+			LevelNo_Image_Display.GetComponent<Image>().sprite = LevelNoImages[levelIndex];
 
 			LevelLock();
 
@@ -79,11 +79,11 @@ public class UI_LevelManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt("LevelNo") > 1 ){
 			
 			PlayerPrefs.SetInt ("LevelNo" , PlayerPrefs.GetInt("LevelNo") -1 );
-			temp = PlayerPrefs.GetInt("LevelNo") - 1 ;
+			levelIndex = PlayerPrefs.GetInt("LevelNo") - 1 ;
 			
-			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[temp];
+			Level_Image_Display.GetComponent<Image>().sprite = NormalImages[levelIndex];
 
-			LevelNo_Image_Display.GetComponent<Image>().sprite = LevelNoImages[temp];
+			LevelNo_Image_Display.GetComponent<Image>().sprite = LevelNoImages[levelIndex];
 
 			LevelLock();
 			

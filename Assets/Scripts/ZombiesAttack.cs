@@ -190,9 +190,7 @@ public class ZombiesAttack : MonoBehaviour {
 			
 			healthbar.transform.localScale += new Vector3(-0.003f, 0,0);
 			
-			float ld =   healthbar.transform.localScale.x ;
-			
-			if(ld < 0.0f )
+			if(healthbar.transform.localScale.x < 0.0f )
 			{
 				
 				Application.LoadLevel("LevelFail");
