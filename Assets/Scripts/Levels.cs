@@ -74,8 +74,8 @@ public Camera HUDCamera;
 		for (int i=0; i<numberOfLevels; i++)
 			LevelsArray [i].SetActive (false);
 		if (!PlayerPrefs.HasKey (Constants.Player_Last_Unlock))
-						PlayerPrefs.SetInt (Constants.Player_Last_Unlock, 10);
-		UnlockedLevel = 10; 
+						PlayerPrefs.SetInt (Constants.Player_Last_Unlock, numberOfLevels);
+		UnlockedLevel = numberOfLevels; 
 		
 		// With UnlockedLevel at 10, the first ten children of Level get their first child hidden
 		// and a collider.
